@@ -31,10 +31,11 @@ public class Program {
 			scene[0].SendMessage("Update");
 			Input.releasedKey = KeyCode.None;
 			Console.WriteLine(Status(gui));
+			SA_Singleton<GooglePlayManager>.Instance.shownLeaderboard = null;
 		}
 	}
 
-	// Builds the title scene as its inspector would and sends Start: the title, then three characters.
+	// Builds the title scene as its inspector would and sends Start.
 	public static GameObject[] LoadScene()
 	{
 		TitleGUI gui = new GameObject("Title").AddComponent<TitleGUI>();
@@ -67,8 +68,7 @@ public class Program {
 	{
 		GameObject character = new GameObject(name);
 		character.AddComponent<Animation>();
-		character.AddComponent<T>();
-		return character;
+		return character.AddComponent<T>().gameObject;
 	}
 
 	public static string Shown(TitleGUI gui)
@@ -80,12 +80,17 @@ public class Program {
 		return shown.Trim();
 	}
 
+	public static bool SignedIn()
+	{
+		return GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED;
+	}
+
 	static string Status(TitleGUI gui)
 	{
 		return "gold " + gui.GoldLabel.text + " Magnet " + gui.MagnetLable.text + " Sprint " + gui.SprintLable.text
 			+ " DoubleJump " + gui.DoubleJumpLable.text + " Double " + gui.DoubleLable.text + " | shown: " + Shown(gui)
 			+ " | scene: " + Application.loadedLevelName + " | url: " + Application.openedURL
-			+ " | leaderboard: " + SA_Singleton<GooglePlayManager>.Instance.shownLeaderboard + " | signed in: "
-			+ (GooglePlayConnection.State == GPConnectionState.STATE_CONNECTED) + (Application.hasQuit ? " | quit" : "");
+			+ " | leaderboard: " + SA_Singleton<GooglePlayManager>.Instance.shownLeaderboard 
+			+ " | signed in: " + SignedIn() + (Application.hasQuit ? " | quit" : "");
 	}
 }

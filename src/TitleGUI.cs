@@ -284,9 +284,11 @@ public class TitleGUI : MonoBehaviour {
 
 	//*** Google Play
 	public void LoginButton() {
+		SA_Singleton<GooglePlayConnection>.Instance.Connect ();
 	}
 
 	public void LogoutButton() {
+		SA_Singleton<GooglePlayConnection>.Instance.Disconnect ();
 	}
 	
 	public void leaderboardbtn() {

@@ -1,5 +1,5 @@
-// Stand-in for the Google Play games plug-in, a sign-in and leaderboard service that can't be had here:
-// Connect signs in at once; the manager keeps the best score submitted to each leaderboard.
+// Stand-in for the Google Play games plug-in (sign-in, leaderboards): Connect signs in at once; the manager
+// keeps the best score submitted to each leaderboard.
 using System.Collections.Generic;
 
 public enum GPConnectionState { STATE_DISCONNECTED, STATE_CONNECTED }
@@ -14,6 +14,11 @@ public class GooglePlayConnection {
 	public void Connect()
 	{
 		State = GPConnectionState.STATE_CONNECTED;
+	}
+
+	public void Disconnect()
+	{
+		State = GPConnectionState.STATE_DISCONNECTED;
 	}
 }
 

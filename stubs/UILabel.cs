@@ -2,5 +2,5 @@
 using UnityEngine;
 
 public class UILabel : MonoBehaviour {
-	public string text = "";
+	public string text;
 }

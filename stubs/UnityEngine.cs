@@ -112,8 +112,8 @@ namespace UnityEngine {
 	}
 
 	public static class Application {
-		public static string loadedLevelName = "";
-		public static string openedURL = "";
+		public static string loadedLevelName;
+		public static string openedURL;
 		public static bool hasQuit;
 
 		public static void LoadLevel(string name)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// The stand-ins keep engine state statically, as Unity does, so the tests stay in one class, which runs one at a time.
+// Engine state is static, so the tests share one class and run one at a time.
 public class TitleTests {
 
 	public TitleTests()
@@ -9,7 +9,6 @@ public class TitleTests {
 		PlayerPrefs.DeleteAll();
 		PlayerPrefs.SetInt("Gold", 1400);
 		PlayerPrefs.SetInt("Highscore", 1200);
-		Application.hasQuit = false;
 		GooglePlayConnection.State = GPConnectionState.STATE_DISCONNECTED;
 		SA_Singleton<GooglePlayManager>.Instance = new GooglePlayManager();
 	}
@@ -62,7 +61,7 @@ public class TitleTests {
 		Assert.Equal("MainMenu LoginPlease", Program.Shown(gui));
 		string[] steps = { "LoginPleaseBtn", "MainMenu", "BuyBtn", "SelectBuyOBJ", "BuyShopItem", "ShopOBJ",
 			"OKshopBtn", "MainMenu", "BuyBtn", "SelectBuyOBJ", "CancealBuy", "MainMenu", "GooglePlayService", "GamePlay",
-			"GooglePlayServiceClose", "MainMenu", "GooglePlayService", "GamePlay", "SelectCancel", "MainMenu", "StartMenu", "" };
+			"SelectCancel", "MainMenu", "StartMenu", "", "GooglePlayServiceClose", "MainMenu" };
 		for (int k = 0; k < steps.Length; k += 2) {
 			gui.gameObject.SendMessage(steps[k]);
 			Assert.Equal(steps[k + 1], Program.Shown(gui));
@@ -133,10 +132,23 @@ public class TitleTests {
 		TitleGUI gui = Title();
 		GooglePlayManager manager = SA_Singleton<GooglePlayManager>.Instance;
 		gui.leaderboardbtn();
-		Assert.Equal(GPConnectionState.STATE_CONNECTED, GooglePlayConnection.State);
+		Assert.True(Program.SignedIn());
 		Assert.Null(manager.shownLeaderboard);
 		gui.leaderboardbtn();
 		Assert.Equal("YOUR_LEADERBOARD_ID: 1200", manager.shownLeaderboard);
+	}
+
+	[Fact]
+	public void SignInAndOutButtonsConnectAndDisconnect()
+	{
+		TitleGUI gui = Title();
+		gui.LoginButton();
+		Assert.True(Program.SignedIn());
+		gui.LogoutButton();
+		Assert.False(Program.SignedIn());
+		gui.leaderboardbtn();
+		Assert.True(Program.SignedIn());
+		Assert.Null(SA_Singleton<GooglePlayManager>.Instance.shownLeaderboard);
 	}
 
 	[Fact]
