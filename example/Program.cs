@@ -90,7 +90,7 @@ public class Program {
 		return "gold " + gui.GoldLabel.text + " Magnet " + gui.MagnetLable.text + " Sprint " + gui.SprintLable.text
 			+ " DoubleJump " + gui.DoubleJumpLable.text + " Double " + gui.DoubleLable.text + " | shown: " + Shown(gui)
 			+ " | scene: " + Application.loadedLevelName + " | url: " + Application.openedURL
-			+ " | leaderboard: " + SA_Singleton<GooglePlayManager>.Instance.shownLeaderboard 
+			+ " | leaderboard: " + SA_Singleton<GooglePlayManager>.Instance.shownLeaderboard
 			+ " | signed in: " + SignedIn() + (Application.hasQuit ? " | quit" : "");
 	}
 }
