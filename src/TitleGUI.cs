@@ -31,7 +31,7 @@ public class TitleGUI : MonoBehaviour {
 	public string LevelName;
 
 
-	private int mangetint;
+	private int Magnet;
 	private int Sprint;
 	private int DoubleJump;
 	private int Double;
@@ -50,12 +50,12 @@ public class TitleGUI : MonoBehaviour {
 
 		// These keys must match the ones written by the buy methods, including the spelling
 		// "Magenet".
-		mangetint=PlayerPrefs.GetInt("Magenet",0);
+		Magnet=PlayerPrefs.GetInt("Magenet",0);
 		Sprint=PlayerPrefs.GetInt("Sprint",0);
 		DoubleJump=PlayerPrefs.GetInt("DoubleJump",0);
 		Double=PlayerPrefs.GetInt("Double",0);
 
-		MagnetLable.text=mangetint.ToString();
+		MagnetLable.text=Magnet.ToString();
 		SprintLable.text=Sprint.ToString();
 		DoubleJumpLable.text=DoubleJump.ToString();
 		DoubleLable.text=Double.ToString();
@@ -92,9 +92,9 @@ public class TitleGUI : MonoBehaviour {
 			// Gold is saved before the item count, so a purchase always persists the spent coins.
 			GameData.SaveGold(gold);
 
-			mangetint++;
-			PlayerPrefs.SetInt("Magenet",mangetint);
-			MagnetLable.text=mangetint.ToString();
+			Magnet++;
+			PlayerPrefs.SetInt("Magenet",Magnet);
+			MagnetLable.text=Magnet.ToString();
 			GoldLabel.text=gold.ToString();
 		}
 	}
